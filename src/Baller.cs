@@ -197,7 +197,10 @@ public class Baller : MonoBehaviour
     /// </summary>
     void FixedUpdate()
     {
-        realInput();
+        if (Application.isMobilePlatform)
+            realInput();
+        else
+            pcInput();
 
     }
 
