@@ -7,8 +7,8 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
-    public const int Characters = 8;
-    public const int Balls = 6;
+    private const int Characters = 8;
+    private const int Balls = 6;
 
     /// <summary>
     /// Makes the objects of the named scene; false for a scene that has no scripts here.
