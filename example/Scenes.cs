@@ -114,7 +114,7 @@ public static class Scenes
         unlock.playerCard.SetActive(false);
         unlock.ballCard = Make("ballCard");
         unlock.ballCard.SetActive(false);
-        // The pack waits 0.5 s, grows and rises for 0.2 s, shows the card, and 0.5 s later flies
+        // The pack waits 0.5 s, grows and rises for about 0.3 s, shows the card, and 0.5 s later flies
         // off; the buttons come back 1 s after the card.
         unlock.maxTimer2 = 0.5f;
         unlock.targetPos = new Vector3(0, 1, 0);
