@@ -11,7 +11,7 @@ using UnityEngine.SceneManagement;
 
 public class Host
 {
-    public const float Step = 0.02f;
+    private const float Step = 0.02f;
 
     public string scene;
     private List<GameObject> sceneObjects;

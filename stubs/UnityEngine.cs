@@ -170,7 +170,6 @@ namespace UnityEngine
 
         public Quaternion rotation
         {
-            get { return new Quaternion { eulerAngles = angles }; }
             set { eulerAngles = value.eulerAngles; }
         }
 
@@ -245,7 +244,7 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Holds a rotation as its Euler angles; the scripts only assign identity and read angles.
+    /// Holds a rotation as its Euler angles; the scripts only assign identity.
     /// </summary>
     public struct Quaternion
     {
