@@ -3547,8 +3547,9 @@ public class Baller : MonoBehaviour
 
 
     /// <summary>
-    /// Rim contact sets isOnRim, calls destroyJoint on a held ball, resets its pass count and hides
-    /// the preview. Walking and the press edges keep working; only the arm motors are held off.
+    /// Rim contact sets isOnRim, calls destroyJoint on a held ball, clears both hand flags, resets
+    /// its pass count and hides the preview. Walking and the press edges keep working; only the arm
+    /// motors are held off.
     /// </summary>
     public void OnCollisionEnterChild2D(Collision2D col)
     {
@@ -3558,6 +3559,8 @@ public class Baller : MonoBehaviour
             isOnRim = true;
             if (ball != null)
             {
+                arm1hasball = false;
+                arm2hasball = false;
                 ball.GetComponent<Ball>().destroyJoint();
                 ball.GetComponent<Ball>().timesSwitched = 0;
                 for (int i = 0; i < numOfTrajectoryPoints; i++)

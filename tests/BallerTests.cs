@@ -85,6 +85,9 @@ public class BallerTests : GameTest
         Do("step 1");
         Assert.Same(Body("arm"), Joint().connectedBody);
         Assert.Equal(2, Get<Ball>("ball").timesSwitched);
+
+        Do("hit arm rim", "step 1");
+        Assert.Null(Joint());
     }
 
     [Theory]
