@@ -14,16 +14,14 @@ public class MusicManager : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Unlike Launcher, this reassigns the static source on every Awake. Only the first instance
-    /// starts the music and survives scene loads.
+    /// Only the first instance takes the static source, starts the music and survives scene loads.
     /// </summary>
     private void Awake() //Wird genutzt um durch DontDestroyOnLoad die Audiomusik im gesamten Spiel beizubehalten
     {
-        audio = saudio;
 
         if (!AudioBegin)
         {
-          
+            audio = saudio;
 
             StartMusic();
             DontDestroyOnLoad(gameObject);//Bewahrt die Musik zwischen den Szenen ( auf seine Commands nicht isoliert überprüfen)

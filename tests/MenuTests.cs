@@ -138,5 +138,7 @@ public class MenuTests : GameTest
         Do("reLoad");
         Assert.True(gameMusic.isPlaying);
         Assert.False(GameObject.live.Last(o => o.name == "music").GetComponent<AudioSource>().isPlaying);
+        MusicManager.StopMusic();
+        Assert.False(gameMusic.isPlaying);
     }
 }
