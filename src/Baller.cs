@@ -3636,7 +3636,7 @@ public class Baller : MonoBehaviour
             Vector3 pos = new Vector3(pStartPosition.x + dx, pStartPosition.y + dy, 2);
             trajectoryPoints[i].transform.position = pos;
             trajectoryPoints[i].GetComponent<Renderer>().enabled = true;
-            trajectoryPoints[i].transform.eulerAngles = new Vector3(0, 0, Mathf.Atan2(pVelocity.y - (Physics.gravity.magnitude * fTime), pVelocity.x) * Mathf.Rad2Deg);
+            trajectoryPoints[i].transform.eulerAngles = new Vector3(0, 0, Mathf.Atan2(pVelocity.y - (Physics2D.gravity.magnitude * 0.8f * fTime), pVelocity.x) * Mathf.Rad2Deg);
             fTime += 0.1f;
         }
     }

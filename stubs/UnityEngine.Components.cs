@@ -33,11 +33,6 @@ namespace UnityEngine
         public static Vector2 gravity = new Vector2(0, -9.81f);
     }
 
-    public static class Physics
-    {
-        public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-    }
-
     public struct JointMotor2D
     {
         public float motorSpeed;
